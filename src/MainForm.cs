@@ -93,10 +93,10 @@ namespace OwaDesktopDeploymentUtility
             this.textBoxInputFile.Text = dlg.FileName;
             // If the dialog is cancelled, FileName is empty and both boxes are cleared, which
             // disables OK. The output folder defaults to the input file's folder, keeping the
-            // trailing backslash. For example, "C:\Deploy\settings.xml" gives "C:\Deploy\". A name
-            // with no backslash gives LastIndexOf = -1, so Substring(0, 0) returns an empty
-            // folder.
-            this.textBoxOutputDir.Text = this.textBoxInputFile.Text.Substring(0, this.textBoxInputFile.Text.LastIndexOf('\\') + 1);
+            // trailing directory separator ('\\' on Windows, '/' under Mono on Linux). For example,
+            // "C:\Deploy\settings.xml" gives "C:\Deploy\". A name with no separator gives
+            // LastIndexOf = -1, so Substring(0, 0) returns an empty folder.
+            this.textBoxOutputDir.Text = this.textBoxInputFile.Text.Substring(0, this.textBoxInputFile.Text.LastIndexOf(Path.DirectorySeparatorChar) + 1);
         }
 
         /// <summary>
