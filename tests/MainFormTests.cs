@@ -37,7 +37,7 @@ public class MainFormTests : IDisposable
     [Fact]
     public void CreateWritesEncryptedDepFileAndEnablesOpenOutput()
     {
-        string dep = this.Create(Xml);
+        string dep = this.Create();
 
         Assert.NotEqual(Xml, File.ReadAllText(dep));
         Assert.True(this.form.Controls["buttonOpenOutput"].Enabled);
@@ -48,7 +48,7 @@ public class MainFormTests : IDisposable
     [Fact]
     public void DecodeGivesBackTheOriginalXml()
     {
-        string dep = this.Create(Xml);
+        string dep = this.Create();
         this.EnterDecodeMode();
         Assert.Equal("Decode deployment file", this.form.Controls["buttonOK"].Text);
 
@@ -94,10 +94,10 @@ public class MainFormTests : IDisposable
     /// <summary>
     /// Create od.dep from the XML through the form and return its path.
     /// </summary>
-    private string Create(string xml)
+    private string Create()
     {
         string input = Path.Combine(this.dir, "input.xml");
-        File.WriteAllText(input, xml);
+        File.WriteAllText(input, Xml);
         Assert.Equal("Encrypted deployment file (od.dep) has been successfully created.", this.ClickOK(input, this.dir));
         return Path.Combine(this.dir, "od.dep");
     }
